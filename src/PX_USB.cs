@@ -1130,7 +1130,7 @@ namespace USB_DEMO
                 }
                 else
                 {
-                    System.Windows.Forms.MessageBox.Show("Not found repeater device!");
+                    System.Windows.Forms.MessageBox.Show("Not found switcher device!");
                 }
             }
 
