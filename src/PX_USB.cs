@@ -719,7 +719,7 @@ namespace USB_DEMO
             TimeoutCnt++;
             if (RecieceCorrectData == false)
             {
-                usb.SpecifiedDevice.ReadData();
+                if (usb.SpecifiedDevice != null) usb.SpecifiedDevice.ReadData();
             }
             else
             {
@@ -794,7 +794,7 @@ namespace USB_DEMO
         /// <summary>
         /// Handshake: sends 4B 4C and expects 0xAA as the first payload byte of the reply. The
         /// first try uses a one-tick limit so a device that answers at once is accepted quickly.
-        /// The retry waits the normal 400 ticks.
+        /// The limit then goes back to the normal 400 ticks for the retry and later exchanges.
         /// </summary>
         private bool Link_Check()
         {
@@ -808,9 +808,9 @@ namespace USB_DEMO
             timeOutMax = 1;
             SendData(sendbuf);
             WaitForData(ref readbuf, 1);
+            timeOutMax = 400;
             if (readbuf[0] != 0xaa)
             {
-                timeOutMax = 400;
                 sendbuf[0] = 0x4b;
                 sendbuf[1] = 0x4c;
                 // SendData raises the sequence number again. Stepping it back here makes the retry
