@@ -706,7 +706,7 @@ namespace USB_DEMO
 
         public void Read_USB_Data()
         {
-            usb.SpecifiedDevice.ReadData();
+            if (usb.SpecifiedDevice != null) usb.SpecifiedDevice.ReadData();
         }
 
         /// <summary>
