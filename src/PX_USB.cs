@@ -719,7 +719,7 @@ namespace USB_DEMO
             TimeoutCnt++;
             if (RecieceCorrectData == false)
             {
-                if (usb.SpecifiedDevice != null) usb.SpecifiedDevice.ReadData();
+                Read_USB_Data();
             }
             else
             {
