@@ -1082,7 +1082,7 @@ namespace USB_DEMO
         /// Switcher button: same search, wait and fallback as the repeater button, for product ID
         /// 0x5357.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void BN_Switcher_Click(object sender, EventArgs e)
         {
             DeviceFound = false;
             try
@@ -1347,7 +1347,7 @@ namespace USB_DEMO
             this.BN_Switcher.TabIndex = 26;
             this.BN_Switcher.Text = "Switcher";
             this.BN_Switcher.UseVisualStyleBackColor = true;
-            this.BN_Switcher.Click += new System.EventHandler(this.button1_Click);
+            this.BN_Switcher.Click += new System.EventHandler(this.BN_Switcher_Click);
             // 
             // PX_USB
             // 
