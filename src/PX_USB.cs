@@ -457,7 +457,7 @@ namespace USB_DEMO
                 
                 // Clears the first 65 bytes of the previous reply so WaitForData cannot pick up
                 // payload left over from an earlier exchange.
-                for( int i = 0 ; i<65 ; i++)
+                for( int i = 0 ; i<RecieveLength ; i++)
                 {
                     RecieveData[i] = 0;
                 }
@@ -506,7 +506,7 @@ namespace USB_DEMO
             {
                 byte[] Data = new byte[CmdData.Length + 3];
 
-                for (int i = 0; i < 65; i++)
+                for (int i = 0; i < RecieveLength; i++)
                 {
                     RecieveData[i] = 0;
                 }
@@ -569,9 +569,9 @@ namespace USB_DEMO
             // other number are ignored, and the timer keeps polling.
             if (args.data[1] == RecieveNum)
             {
-                if (args.data.Length <= 65)
+                if (args.data.Length <= RecieveLength)
                 {
-                    Array.Copy(args.data, 0, RecieveData, 0, 65);
+                    Array.Copy(args.data, 0, RecieveData, 0, RecieveLength);
                 }
 
                 // The next timer tick turns this flag into RecieceDone = 1.
