@@ -752,12 +752,6 @@ namespace USB_DEMO
             {
                 System.Windows.Forms.MessageBox.Show(exp.ToString());
             }
-            if (usb.DeviceFound)
-            {
-            }
-            else
-            {
-            }
         }
         private void MainControlThread()
         {
