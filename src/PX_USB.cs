@@ -591,8 +591,7 @@ namespace USB_DEMO
                         // line break follows every 16th byte, after index 18, 34 and so on.
                         if ((i > 2) && (i < length + 3))
                         {
-                            string s = "";
-                            s = String.Format("{0:X}", d);
+                            string s = String.Format("{0:X}", d);
                             s = s.PadLeft(2, '0');
                             str += s + " ";
                             if ((i - 2) % 16 == 0) str += "\r\n";
