@@ -65,7 +65,7 @@ namespace USB_DEMO
         private Button BN_Splitter;
         private Button BN_Matrix;
         private TextBox lb_message;
-        private GroupBox groupBox1;
+        private GroupBox gb_send;
         private Button BN_FirmwareUpdate;
         private Button BN_Switcher;
 
@@ -1153,11 +1153,11 @@ namespace USB_DEMO
             this.BN_Splitter = new System.Windows.Forms.Button();
             this.BN_Matrix = new System.Windows.Forms.Button();
             this.lb_message = new System.Windows.Forms.TextBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.gb_send = new System.Windows.Forms.GroupBox();
             this.BN_FirmwareUpdate = new System.Windows.Forms.Button();
             this.BN_Switcher = new System.Windows.Forms.Button();
             this.gb_filter.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.gb_send.SuspendLayout();
             this.SuspendLayout();
             // 
             // usb
@@ -1311,16 +1311,16 @@ namespace USB_DEMO
             this.lb_message.Size = new System.Drawing.Size(430, 22);
             this.lb_message.TabIndex = 23;
             // 
-            // groupBox1
+            // gb_send
             // 
-            this.groupBox1.Controls.Add(this.tb_send);
-            this.groupBox1.Controls.Add(this.btn_send);
-            this.groupBox1.Location = new System.Drawing.Point(504, 252);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(448, 92);
-            this.groupBox1.TabIndex = 24;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Data Send";
+            this.gb_send.Controls.Add(this.tb_send);
+            this.gb_send.Controls.Add(this.btn_send);
+            this.gb_send.Location = new System.Drawing.Point(504, 252);
+            this.gb_send.Name = "gb_send";
+            this.gb_send.Size = new System.Drawing.Size(448, 92);
+            this.gb_send.TabIndex = 24;
+            this.gb_send.TabStop = false;
+            this.gb_send.Text = "Data Send";
             // 
             // BN_FirmwareUpdate
             // 
@@ -1349,7 +1349,7 @@ namespace USB_DEMO
             this.ClientSize = new System.Drawing.Size(477, 115);
             this.Controls.Add(this.BN_Switcher);
             this.Controls.Add(this.BN_FirmwareUpdate);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.gb_send);
             this.Controls.Add(this.lb_message);
             this.Controls.Add(this.BN_Matrix);
             this.Controls.Add(this.BN_Splitter);
@@ -1364,8 +1364,8 @@ namespace USB_DEMO
             this.Text = "PX tool   v1.0.17";
             this.gb_filter.ResumeLayout(false);
             this.gb_filter.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.gb_send.ResumeLayout(false);
+            this.gb_send.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
